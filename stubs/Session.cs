@@ -22,14 +22,14 @@ namespace Apama.Nirvana.TradingServices.QueuesTrading
 
 	public class Session : IConsumer, IDisposable
 	{
-		private string url;
+		private string path;
 		private volatile bool running;
 		public Session Queues;
 		public event EventHandler<MessageEventArgs> MessageReceived;
 
 		public Session(string url)
 		{
-			this.url = url;
+			path = url;
 			Queues = this;
 		}
 
@@ -41,7 +41,7 @@ namespace Apama.Nirvana.TradingServices.QueuesTrading
 
 		public IConsumer CreateConsumer(string queue, string selector)
 		{
-			url = Path.Combine(url, queue);
+			path = Path.Combine(path, queue);
 			return this;
 		}
 
@@ -51,7 +51,7 @@ namespace Apama.Nirvana.TradingServices.QueuesTrading
 			{
 				if (MessageReceived != null)
 				{
-					string[] files = Directory.GetFiles(url);
+					string[] files = Directory.GetFiles(path);
 					Array.Sort(files, StringComparer.Ordinal);
 					foreach (string file in files)
 					{
